@@ -43,7 +43,7 @@ namespace TimerMM
         public void Timer(int milliseconds)
         {
             // With no handler set, a tick is silently dropped.
-            if ((this.m_TimerDelegate != null))
+            if (this.m_TimerDelegate != null)
             {
                 // The delegate is copied to no local, so another thread clearing m_TimerDelegate
                 // between the null check and this call could raise a NullReferenceException.
