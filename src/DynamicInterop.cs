@@ -49,8 +49,6 @@ namespace TimerMM
                 // between the null check and this call could raise a NullReferenceException.
                 this.m_TimerDelegate(milliseconds);
             }
-
-            return;
         }
 
         internal __CTimerMM_SinkHelper()
